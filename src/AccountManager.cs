@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using SLua;
 using Facebook.Unity;
-using Stores;
 using UnityEngine.UI;
 using UnityEngine;
 

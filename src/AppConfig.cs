@@ -9,7 +9,9 @@ public class AppConfig
         { "namespace", "LGUC" },
         { "locale", "global" },
         { "platform", "AndroidLINEGame" },
-        { "platformShortName", "AndroidlineGame" }
+        { "platformShortName", "AndroidlineGame" },
+        { "assetUrlGlobal", "https://assets-global.example/" },
+        { "assetUrlCn", "https://assets-cn.example/" }
     };
 
     public static Dictionary<string, string> Get()

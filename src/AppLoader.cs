@@ -57,11 +57,11 @@ public class AppLoader : MonoBehaviour
         string locale = AppConfig.Get()["locale"];
         SystemLanguage systemLanguage = Application.systemLanguage;
 
-        string downloadUrlPrefix = "https://assets-global.example/" + resourceNamespace;
+        string downloadUrlPrefix = AppConfig.Get()["assetUrlGlobal"] + resourceNamespace;
         if (locale == "cn")
-            downloadUrlPrefix = "https://assets-cn.example/" + resourceNamespace;
+            downloadUrlPrefix = AppConfig.Get()["assetUrlCn"] + resourceNamespace;
         else
-            downloadUrlPrefix = "https://assets-global.example/" + resourceNamespace;
+            downloadUrlPrefix = AppConfig.Get()["assetUrlGlobal"] + resourceNamespace;
 
         WWW versionWWW = new WWW(downloadUrlPrefix + "/" + platform + "/appVersion.txt?args=" + System.Guid.NewGuid().ToString().Replace("-", string.Empty));
         yield return versionWWW;

@@ -226,8 +226,9 @@ public byte[] bytes
             {
                 Stream responseStream = m_res.GetResponseStream();
                 Debug.Log(m_res.ContentLength);
-                m_buff = new byte[responseStream.Length];
-                responseStream.Read(m_buff, 0, m_buff.Length);
+                MemoryStream stream = new MemoryStream();
+                responseStream.CopyTo(stream);
+                m_buff = stream.ToArray();
                 responseStream.Close();
                 responseStream.Dispose();
                 return m_buff;

@@ -57,7 +57,7 @@ public class Lua_UTNotiManager : LuaObject
         try
         {
             pushValue(l, true);
-            // Pushes null until registrationId is set, and nothing shown sets it.
+            // Empty until UTNotifications raises OnSendRegistrationId, whose handler sets it.
             pushValue(l, UTNotiManager.registrationId);
             return 2;
         }

@@ -1,0 +1,8 @@
+public enum eTermArgumentType
+{
+    STRING,
+    TERM,
+    INT,
+    DOUBLE,
+    INDEX
+}
