@@ -62,6 +62,7 @@ public sealed class LocalServer : IDisposable
                     lock (Requests) Requests.Add(ctx.Request.HttpMethod + " " + ctx.Request.Url.AbsolutePath);
                     var (status, body) = handler(ctx.Request);
                     ctx.Response.StatusCode = status;
+                    ctx.Response.ContentLength64 = body.Length;
                     ctx.Response.OutputStream.Write(body, 0, body.Length);
                     ctx.Response.Close();
                 }

@@ -57,7 +57,7 @@ namespace ComponentAce.Compression.Libs.zlib
 				rc = compress ? z.Deflate(flush) : z.Inflate(flush);
 				if (rc < 0 && rc != ZlibConstants.Z_BUF_ERROR) throw new ZlibException(z.Message);
 				target.Write(buf, 0, buf.Length - z.AvailableBytesOut);
-			} while (rc == ZlibConstants.Z_OK && (z.AvailableBytesIn > 0 || z.AvailableBytesOut == 0 || flush == FlushType.Finish));
+			} while (rc == ZlibConstants.Z_OK && (z.AvailableBytesIn > 0 || z.AvailableBytesOut == 0));
 			return rc;
 		}
 
