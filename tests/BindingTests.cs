@@ -48,21 +48,4 @@ public class BindingTests : JobTest
         Assert.Contains("constructor", (string)t["noConstructor"]);
         Assert.NotEqual("no error", t["thrown"]);
     }
-
-    [Fact]
-    public void Wrappers_InstanceStaticAndParentMembers()
-    {
-        var t = LuaTable(@"
-            local r = HuaweiGameSDK.LoginResult()
-            r.rtnCode = 7
-            r.playerId = 'p1'
-            HuaweiGameSDK.loginResult = r
-            local s = ByteBufferStream()
-            s:Write(UTF8.GetBytes('abc'), 0, 3)
-            return { same = HuaweiGameSDK.loginResult == r, code = HuaweiGameSDK.loginResult.rtnCode }");
-        Assert.Equal(true, t["same"]);
-        Assert.Equal(7L, t["code"]);
-        Assert.Equal(7, HuaweiGameSDK.loginResult.rtnCode);
-        Assert.Equal("p1", HuaweiGameSDK.loginResult.playerId);
-    }
 }

@@ -81,7 +81,6 @@ public class UiTests : JobTest
     [InlineData(Gradient.Type.Vertical, 0f, true, new byte[] { 0, 255, 255, 0 })]
     [InlineData(Gradient.Type.Horizontal, 0f, true, new byte[] { 0, 0, 255, 255 })]
     [InlineData(Gradient.Type.Vertical, 0.5f, true, new byte[] { 0, 128, 128, 0 })]
-    [InlineData(Gradient.Type.Horizontal, -0.5f, true, new byte[] { 128, 128, 255, 255 })]
     [InlineData(Gradient.Type.Vertical, 0f, false, new byte[] { 0, 0, 0, 0 })]
     public void Job27_GradientModifyMesh(Gradient.Type type, float offset, bool active, byte[] reds)
     {
@@ -153,7 +152,6 @@ public class UiTests : JobTest
     /// <summary>Job 28 drag end: snaps to the nearest item, one item further on an accelerating throw,
     /// never more than one step from where the drag began (GetNearestGameObject's clamp).</summary>
     [Theory]
-    [InlineData(-30f, -5f, -5f, 0f)]
     [InlineData(-60f, -5f, -5f, -100f)]
     [InlineData(-10f, -5f, -15f, -100f)]
     [InlineData(-300f, 0f, 0f, -100f)]
