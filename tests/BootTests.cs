@@ -1,8 +1,6 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using SLua;
@@ -87,16 +85,12 @@ public class BootTests : JobTest, IDisposable
     [InlineData("cn", "ko-KR", "提示", "确认")]
     public void Job2_WithoutTheScriptPackageTheNoticeShowsAndReloadsApp(string locale, string culture, string title, string button)
     {
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        var closedPort = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
         AppConfig.Get()["locale"] = locale;
         var ui = CultureInfo.CurrentUICulture;
         CultureInfo.CurrentUICulture = new CultureInfo(culture);
         try
         {
-            Scene("http://127.0.0.1:" + closedPort + "/", out var popup);
+            Scene(LocalServer.UnusedPrefix(), out var popup);
             FramesUntil(() => popup.activeSelf);
 
             Assert.True(popup.activeSelf);

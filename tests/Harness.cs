@@ -17,10 +17,10 @@ public abstract class JobTest
 
     /// <summary>Runs a Lua chunk as AppLoader runs Common/App: through LuaState.loaderDelegate and a
     /// LuaSvr that registers BindCustom's list. Returns what the chunk returns.</summary>
-    protected static object Lua(string script, LuaSvr svr = null)
+    protected static object Lua(string script)
     {
         _ = typeof(BindCustom).Assembly;
-        svr = svr ?? new LuaSvr();
+        var svr = new LuaSvr();
         LuaState.loaderDelegate = name => name == "Test" ? Encoding.UTF8.GetBytes(script) : null;
         object result = null;
         svr.init(null, () => result = svr.start("Test"));
@@ -46,10 +46,7 @@ public sealed class LocalServer : IDisposable
 
     public LocalServer(Func<HttpListenerRequest, (int status, byte[] body)> handler)
     {
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        Prefix = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-        probe.Stop();
+        Prefix = UnusedPrefix();
         listener.Prefixes.Add(Prefix);
         listener.Start();
         new Thread(() =>
@@ -72,6 +69,16 @@ public sealed class LocalServer : IDisposable
     }
 
     public void Dispose() => listener.Close();
+
+    /// <summary>An address on 127.0.0.1 whose port nothing listens on.</summary>
+    public static string UnusedPrefix()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        var prefix = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+        probe.Stop();
+        return prefix;
+    }
 
     /// <summary>A script package in the format ScriptManager reads: zlib-deflated records of
     /// [int32 name length][UTF-16 name][int32 script length][script].</summary>

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using SLua;
 using Xunit;
@@ -71,14 +69,7 @@ public class HttpTests : JobTest
     public void HttpFailureSetsError(bool notFound)
     {
         using var server = new LocalServer(_ => (404, Encoding.UTF8.GetBytes("no")));
-        string url = server.Prefix;
-        if (!notFound)
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
-        }
+        string url = notFound ? server.Prefix : LocalServer.UnusedPrefix();
         var r = LuaTable(Wait + $"local h = Http('{url}x') h:Request() wait(h) return {{done = h.isDone, err = h.error}}");
         Assert.Equal(false, r["done"]);
         Assert.NotNull(r["err"]);
