@@ -43,6 +43,8 @@ public sealed class LocalServer : IDisposable
     readonly HttpListener listener = new HttpListener();
     public readonly string Prefix;
     public readonly List<string> Requests = new List<string>();
+    /// <summary>Headers sent with every response.</summary>
+    public readonly WebHeaderCollection Headers = new WebHeaderCollection();
 
     public LocalServer(Func<HttpListenerRequest, (int status, byte[] body)> handler)
     {
@@ -59,6 +61,7 @@ public sealed class LocalServer : IDisposable
                     lock (Requests) Requests.Add(ctx.Request.HttpMethod + " " + ctx.Request.Url.AbsolutePath);
                     var (status, body) = handler(ctx.Request);
                     ctx.Response.StatusCode = status;
+                    ctx.Response.Headers.Add(Headers);
                     ctx.Response.ContentLength64 = body.Length;
                     ctx.Response.OutputStream.Write(body, 0, body.Length);
                     ctx.Response.Close();

@@ -10,7 +10,8 @@ public class HttpTests : JobTest
     // Waits in Lua until the request is done or failed (Request() is async).
     const string Wait = "local function wait(h) local t = os.time() + 5 while not (h.isDone or h.error) and os.time() < t do end end\n";
 
-    /// <summary>Job 6: GET with headers and cookies (bytes before text), POST read through stream, Dispose.</summary>
+    /// <summary>Job 6: GET with headers and cookies (bytes before text), the server's cookies read and sent back
+    /// with the POST, read through stream, Dispose.</summary>
     [Fact]
     public void Job6_HttpGetAndPostFromLua()
     {
@@ -21,15 +22,19 @@ public class HttpTests : JobTest
             lock (seen) seen.Add($"{req.HttpMethod} {req.Headers["X-Token"]} {req.Headers["Cookie"]} {req.ContentType} {body}");
             return (200, Encoding.UTF8.GetBytes(req.HttpMethod == "GET" ? "héllo" : "posted:" + body));
         });
+        server.Headers.Add("Set-Cookie", "s=9; Path=/");
+        server.Headers.Add("Set-Cookie", "t=8");
         var r = LuaTable(Wait + @"
             local g = Http('URLget', {['X-Token'] = 't1'})
             g:SetCookies('a=1') g:SetCookies('b=2')
             g:Request() wait(g)
             local b = g.bytes
-            local r = {done = g.isDone, err = g.error, n = #b, b0 = b[0], text = g.text, len = g.ContentLength, hdr = g:GetHeader('Server')}
+            local r = {done = g.isDone, err = g.error, n = #b, b0 = b[0], text = g.text, len = g.ContentLength, cookies = g:GetHeader('Set-Cookie')}
             g:Dispose()
             r.disposed = g.isDone
             local p = Http('URLpost', 'payload', System.Collections.Generic.Dictionary_2_string_string())
+            p:SetCookies(r.cookies[#r.cookies - 1])
+            r.cookies = r.cookies[0] .. ',' .. #r.cookies
             p:Request() wait(p)
             local buf = UTF8.GetBytes(string.rep(' ', 64))
             r.post = UTF8.GetString(buf, 0, p.stream:Read(buf, 0, 64))
@@ -41,11 +46,11 @@ public class HttpTests : JobTest
         Assert.Equal((long)'h', r["b0"]);
         Assert.Equal("héllo", r["text"]);
         Assert.IsType<long>(r["len"]);
-        Assert.Single((List<string>)r["hdr"]);
+        Assert.Equal("s=9; Path=/,2", r["cookies"]);
         Assert.Equal(false, r["disposed"]);
         Assert.Equal("posted:payload", r["post"]);
         Assert.StartsWith("GET t1 a=1; b=2", seen[0]);
-        Assert.Equal("POST   application/json; charset=utf-8 payload", seen[1]);
+        Assert.Equal("POST  t=8; application/json; charset=utf-8 payload", seen[1]);
     }
 
     /// <summary>Regression (Http.bytes): bytes read first gives the whole body, not null, and sets no error.</summary>

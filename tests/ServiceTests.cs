@@ -299,8 +299,8 @@ public class ServiceTests : JobTest
     {
         var go = new GameObject("ImageUploader");
         var uploader = go.AddComponent<ImageUploader>();
-        var t = LuaTable("local t = {} t.cb = function(p) t.path = p end return t");
-        var o = Out(() => uploader.Do((LuaFunction)t["cb"]));
+        var t = LuaTable("local t = {} t.run = function(u) u:Do(function(p) t.path = p end) end return t");
+        var o = Out(() => ((LuaFunction)t["run"]).call(uploader));
         Assert.Contains("Java com.quabefen.gallerypicker.MainActivity.launch(" + Activity + ")", o);
         go.SendMessage("ReceiveUploadedImage", "/sdcard/DCIM/a.png");
         Assert.Equal("/sdcard/DCIM/a.png", t["path"]);

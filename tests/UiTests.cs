@@ -120,32 +120,30 @@ public class UiTests : JobTest
         return (snap, rect.content, ends);
     }
 
-    /// <summary>Job 28: SnapTo / SnapNext / SnapPrev from Lua move the content over frames and raise OnSnapEnd.</summary>
+    /// <summary>Job 28: SnapTo / SnapNext / SnapPrev from Lua move the content over frames and raise OnSnapEnd,
+    /// whose fields the Lua listener reads; after a jump of two items SnapNext goes on from where it ended.</summary>
     [Fact]
     public void Job28_ScrollRectSnapFromLua()
     {
         var (snap, content, ends) = Scroller();
         var lua = LuaTable(@"local s, last return {
-            init = function(snap) s = snap s.Speed = 30 s.OnSnapEnd:AddListener(function(e) last = e end) end,
+            init = function(snap) s = snap s.Speed = 30 s.OnSnapEnd:AddListener(function(e) last = e.prevIndex .. '>' .. e.currentIndex .. ' ' .. e.currentObject.name end) end,
             last = function() local e = last last = nil return e end,
             to = function(i) s:SnapTo(i) end, next = function() s:SnapNext() end, prev = function() s:SnapPrev() end}");
         ((LuaFunction)lua["init"]).call(snap);
-        ScrollRectSnapEndEventStruct Step(string f, params object[] a)
+        object Step(string f, params object[] a)
         {
             ((LuaFunction)lua[f]).call(a);
             object e = null;
             FramesUntil(() => (e = ((LuaFunction)lua["last"]).call()) != null);
-            return (ScrollRectSnapEndEventStruct)e;
+            return e;
         }
-        var e = Step("to", 1);
-        Assert.Equal(-100, content.position.x, 3);
-        Assert.Equal((0, 1, "item1"), (e.prevIndex, e.currentIndex, e.currentObject.name));
-        e = Step("next");
+        Assert.Equal("0>2 item2", Step("to", 2));
         Assert.Equal(-200, content.position.x, 3);
-        Assert.Equal((1, 2), (e.prevIndex, e.currentIndex));
-        e = Step("prev");
-        Assert.Equal(-100, content.position.x, 3);
-        Assert.Equal((2, 1), (e.prevIndex, e.currentIndex));
+        Assert.Equal("2>3 item3", Step("next"));
+        Assert.Equal(-300, content.position.x, 3);
+        Assert.Equal("3>2 item2", Step("prev"));
+        Assert.Equal(-200, content.position.x, 3);
         Assert.Equal(3, ends.Count);
     }
 

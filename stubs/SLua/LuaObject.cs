@@ -104,6 +104,7 @@ namespace SLua
 			Marshal.WriteInt32(L.NewUserData(4), h);
 			int mt = 0;
 			for (var t = o.GetType(); !st.mts.TryGetValue(t, out mt); t = t.BaseType) { }
+			if (o is IList && mt == st.mts[typeof(object)]) mt = st.mts[typeof(Array)];
 			L.RawGetInteger(LuaRegistry.Index, mt);
 			L.SetMetaTable(-2);
 			L.PushCopy(-1);

@@ -1,5 +1,6 @@
 // Stand-in for the SLua runtime (on KeraLua): the Lua state, LuaSvr, LuaTable, LuaFunction and LuaDelegation.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
@@ -17,7 +18,7 @@ namespace SLua
 		public static LoaderDelegate loaderDelegate;
 
 		static readonly Dictionary<IntPtr, LuaState> all = new Dictionary<IntPtr, LuaState>();
-		static readonly KeraLua.LuaFunction gcF = gc, strF = tostring, agetF = aget, asetF = aset, alenF = alen, loadF = load;
+		static readonly KeraLua.LuaFunction gcF = gc, strF = tostring, agetF = aget, asetF = aset, alenF = alen, loadF = load, rgetF = rget, rcallF = rcall;
 
 		internal readonly Lua L;
 		internal readonly Dictionary<int, object> objs = new Dictionary<int, object>();
@@ -40,7 +41,7 @@ namespace SLua
 			all[L.Handle] = this;
 			if (L.LoadString(prelude, "@slua") != LuaStatus.OK) throw new Exception(L.ToString(-1));
 			L.NewTable();
-			foreach (var (n, f) in new[] { ("gc", gcF), ("tostring", strF), ("aget", agetF), ("aset", asetF), ("alen", alenF), ("load", loadF) })
+			foreach (var (n, f) in new[] { ("gc", gcF), ("tostring", strF), ("aget", agetF), ("aset", asetF), ("alen", alenF), ("load", loadF), ("rget", rgetF), ("rcall", rcallF) })
 			{
 				L.PushCFunction(f);
 				L.SetField(-2, n);
@@ -77,15 +78,15 @@ namespace SLua
 			return 1;
 		}
 
-		// Arrays are indexed from 0, as in C#; #a is the length.
+		// Arrays, and lists with no type table, are indexed from 0, as in C#; #a is the length.
 		static int aget(IntPtr l)
 		{
 			try
 			{
-				var a = (Array)LuaObject.checkSelf(l);
+				var a = (IList)LuaObject.checkSelf(l);
 				LuaObject.checkType(l, 2, out int i);
 				LuaObject.pushValue(l, true);
-				LuaObject.pushValue(l, a.GetValue(i));
+				LuaObject.pushValue(l, a[i]);
 				return 2;
 			}
 			catch (Exception e) { return LuaObject.error(l, e); }
@@ -95,9 +96,9 @@ namespace SLua
 		{
 			try
 			{
-				var a = (Array)LuaObject.checkSelf(l);
+				var a = (IList)LuaObject.checkSelf(l);
 				LuaObject.checkType(l, 2, out int i);
-				a.SetValue(LuaObject.need(Lua.FromIntPtr(l), 3, a.GetType().GetElementType()), i);
+				a[i] = LuaObject.need(Lua.FromIntPtr(l), 3, a is Array ? a.GetType().GetElementType() : typeof(object));
 				LuaObject.pushValue(l, true);
 				return 1;
 			}
@@ -107,8 +108,47 @@ namespace SLua
 		static int alen(IntPtr l)
 		{
 			var L = Lua.FromIntPtr(l);
-			L.PushInteger((LuaObject.obj(L, 1) as Array)?.Length ?? 0);
+			L.PushInteger((LuaObject.obj(L, 1) as IList)?.Count ?? 0);
 			return 1;
+		}
+
+		// An object with no type table: rget(o, k) gives true and whether k names a public instance method,
+		// else k's public field or property value; rcall(o, k, ...) calls the method whose parameters fit.
+		static int rget(IntPtr l)
+		{
+			try
+			{
+				var o = LuaObject.checkSelf(l);
+				LuaObject.checkType(l, 2, out string k);
+				var t = o.GetType();
+				var f = t.GetField(k, BindingFlags.Public | BindingFlags.Instance);
+				var p = t.GetProperty(k, BindingFlags.Public | BindingFlags.Instance);
+				LuaObject.pushValue(l, true);
+				LuaObject.pushValue(l, f == null && p == null && t.GetMethods(BindingFlags.Public | BindingFlags.Instance).Any(m => m.Name == k));
+				LuaObject.pushValue(l, f != null ? f.GetValue(o) : p?.GetValue(o));
+				return 3;
+			}
+			catch (Exception e) { return LuaObject.error(l, e); }
+		}
+
+		static int rcall(IntPtr l)
+		{
+			try
+			{
+				var L = Lua.FromIntPtr(l);
+				var o = LuaObject.checkSelf(l);
+				LuaObject.checkType(l, 2, out string k);
+				var m = o.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+					.FirstOrDefault(x => x.Name == k && LuaObject.matchType(l, L.GetTop(), 3, x.GetParameters().Select(p => p.ParameterType).ToArray()))
+					?? throw new Exception("no method " + k + " in " + o.GetType().Name + " for these arguments");
+				var r = m.Invoke(o, m.GetParameters().Select((p, i) => LuaObject.need(L, 3 + i, p.ParameterType)).ToArray());
+				LuaObject.pushValue(l, true);
+				if (m.ReturnType == typeof(void)) return 1;
+				LuaObject.pushValue(l, r);
+				return 2;
+			}
+			catch (TargetInvocationException e) { return LuaObject.error(l, e.InnerException); }
+			catch (Exception e) { return LuaObject.error(l, e); }
 		}
 
 		// load(name): the chunk; nil and a message when there is no such script; false and a message when it doesn't load.
@@ -190,6 +230,11 @@ function R.reg(c, key)
 	return inst(c)
 end
 R.objmt = inst{name = 'object', s = {}, i = {}, sg = {}, ss = {}, ig = {}, is = {}}
+R.objmt.__index = function(o, k)
+	local m, v = chk(cs.rget(o, k))
+	if m then return function(s, ...) return chk(cs.rcall(s, k, ...)) end end
+	return v
+end
 R.arrmt = {__cs = true, __name = 'array', __gc = cs.gc, __tostring = cs.tostring, __index = wrap(cs.aget), __newindex = wrap(cs.aset), __len = cs.alen}
 R.cache = setmetatable({}, {__mode = 'v'})
 function R.get(t, k) return t[k] end

@@ -83,6 +83,10 @@ namespace UnityEngine.UI.Extensions
                     result.currentIndex = currentIndex;
                     result.currentObject = currentGameObject;
 
+                    // The item snapped to is where the next snap or drag starts from.
+                    prevIndex = currentIndex;
+                    prevGameObject = currentGameObject;
+
                     // OnSnapEnd Event 호출
                     OnSnapEnd.Invoke(result);
                 }
