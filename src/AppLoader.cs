@@ -38,10 +38,12 @@ public class AppLoader : MonoBehaviour
     {
         try
         {
-            FileStream stream = File.OpenRead("Assets/LuaScript/" + scriptName + ".lua");
-            var buff = new byte[stream.Length];
-            stream.Read(buff, 0, buff.Length);
-            return buff;
+            using (FileStream stream = File.OpenRead("Assets/LuaScript/" + scriptName + ".lua"))
+            {
+                var buff = new byte[stream.Length];
+                stream.Read(buff, 0, buff.Length);
+                return buff;
+            }
         }
         catch (System.Exception e)
         {

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.IO;
 using System.Net;
+using System.Threading;
 using System.Collections.Generic;
 using SLua;
 using UnityEngine;
@@ -99,11 +100,11 @@ public class Http : IDisposable
             if (m_post != null)
             {
                 m_req.ContentLength = m_post.Length;
-                m_req.BeginGetRequestStream(new AsyncCallback(EndRequestStream), null);
+                AbortOnTimeout(m_req.BeginGetRequestStream(new AsyncCallback(EndRequestStream), null));
             }
             else
             {
-                m_req.BeginGetResponse(new AsyncCallback(EndRequest), null);
+                AbortOnTimeout(m_req.BeginGetResponse(new AsyncCallback(EndRequest), null));
             }
         }
         catch (Exception e)
@@ -117,17 +118,31 @@ public class Http : IDisposable
     {
         try
         {
-            Stream postStream = m_req.EndGetRequestStream(ar);
-            postStream.Write(m_post, 0, m_post.Length);
-            postStream.Flush();
-            postStream.Close();
-            m_req.BeginGetResponse(new AsyncCallback(EndRequest), null);
+            using (Stream postStream = m_req.EndGetRequestStream(ar))
+            {
+                postStream.Write(m_post, 0, m_post.Length);
+                postStream.Flush();
+                postStream.Close();
+            }
+            AbortOnTimeout(m_req.BeginGetResponse(new AsyncCallback(EndRequest), null));
         }
         catch (Exception e)
         {
             m_error = e.Message;
             Debug.Log(e.Message);
         }
+    }
+
+    // Timeout covers only synchronous calls, so an asynchronous one is aborted when it runs out;
+    // its End call then sets the error.
+    void AbortOnTimeout(IAsyncResult ar)
+    {
+        HttpWebRequest req = m_req;
+        ThreadPool.RegisterWaitForSingleObject(ar.AsyncWaitHandle, (state, timedOut) =>
+        {
+            if (timedOut)
+                req.Abort();
+        }, null, req.Timeout, true);
     }
 
     public void EndRequest(IAsyncResult ar)

@@ -7,7 +7,7 @@ using LGCoreLite;
 /// fields instead of being returned.
 /// </summary>
 [CustomLuaClass]
-public class LINEGameSDK
+public class LINEGameSDK : MonoBehaviour
 {
 	private const string appId = "YOUR_LINE_APP_ID";
 	public static string playerUserAccesToken;
@@ -142,6 +142,7 @@ public class LINEGameSDK
 		{
 			// Valid is written inside this callback, so read it only after the callback has run.
 			// It becomes 1 when valid, -1 when not, and 57 when the check itself failed.
+			if(linegameSDK != null)
 			linegameSDK.isAuthValid (new LGCoreLiteAPI.IsAuthValidDeleagate ((bool isValid, Error error) => {
 				if(error == null){
 					Debug.Log("IsAuthValid: " + isValid);

@@ -130,8 +130,8 @@ public class TermTranslator : MonoBehaviour
         {
             List<object> argsObj = new List<object>();
 
-            // An argument that fails to parse is skipped. Every later argument then moves down one
-            // {n} position.
+            // An argument that fails to parse is passed as its text, so every argument keeps its {n}
+            // position.
             foreach (var a in args)
             {
                 switch (a.Type)
@@ -150,12 +150,20 @@ public class TermTranslator : MonoBehaviour
                         {
                             argsObj.Add(intValue);
                         }
+                        else
+                        {
+                            argsObj.Add(a.Value);
+                        }
                         break;
                     case eTermArgumentType.DOUBLE:
                         double doubleValue = 0;
                         if (double.TryParse(a.Value, out doubleValue))
                         {
                             argsObj.Add(doubleValue);
+                        }
+                        else
+                        {
+                            argsObj.Add(a.Value);
                         }
                         break;
                     default:

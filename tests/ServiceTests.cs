@@ -91,6 +91,10 @@ public class ServiceTests : JobTest
         Assert.Equal(0L, t["valid0"]);
         Assert.Equal(12L, t["err"]);
         Assert.Equal(-1L, t["valid"]);
+        var go = new GameObject("LINEGameSDK").AddComponent<LINEGameSDK>().gameObject;
+        var o = Out(() => { go.SendMessage("OnApplicationPause", true); go.SendMessage("OnApplicationPause", false); });
+        Assert.Contains("onPause", o);
+        Assert.Contains("onResume", o);
     }
 
     /// <summary>LINE's login answer (set up by init) maps each outcome to LoginError; only a web login stores a token.</summary>

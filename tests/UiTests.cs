@@ -49,7 +49,7 @@ public class UiTests : JobTest
     static TermArgument A(eTermArgumentType t, string v) => new TermArgument(t, v);
 
     /// <summary>ConvertTerm: TABLE_ keys need INDEX + INT (optional INT count " x N"), else empty;
-    /// an unparsable INT / DOUBLE is skipped and later arguments shift; only "&lt;br /&gt;" breaks lines.</summary>
+    /// an unparsable INT / DOUBLE keeps its place as text; only "&lt;br /&gt;" breaks lines.</summary>
     [Fact]
     public void ConvertTermRules()
     {
@@ -70,7 +70,7 @@ public class UiTests : JobTest
         Assert.Equal("", C("TABLE_X", row));
         Assert.Equal("", C("TABLE_X", null));
 
-        Assert.Equal("a-b<br/>\n", C("T", A(INT, "x"), A(DOUBLE, "y"), A(STRING, "a"), A(STRING, "b")));
+        Assert.Equal("x-y<br/>\n", C("T", A(INT, "x"), A(DOUBLE, "y"), A(STRING, "a")));
         Assert.Equal("", C("missing"));
         Assert.Equal("", C(""));
     }
